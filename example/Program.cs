@@ -1,4 +1,4 @@
-// The start: builds in plain code the scene that the scripts expect (no Unity scene file is
+// Builds in plain code the scene that the scripts expect (no Unity scene file is
 // written) and plays it from typed lines, one line at a time; README.md gives the line format.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Plain stand-in of the Unity engine, which can't run here: only the members that src/ calls, and
-// Motor, the frame loop that the start drives once a frame in place of the engine's player.
+// Motor, the frame loop that example/Program.cs drives once a frame in place of the engine's player.
 using System;
 using System.Collections.Generic;
 using System.IO;

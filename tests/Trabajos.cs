@@ -1,4 +1,4 @@
-// One test a job, each played through the start's builder and typed lines on the frame loop.
+// A test for each thing the game does, played through Programa.Escena and typed lines on the frame loop.
 using System;
 using System.IO;
 using System.Linq;
